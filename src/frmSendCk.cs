@@ -64,13 +64,15 @@ namespace ObneLor
             setGrid(2);
 
             //編集情報
+            gSend.ClearSelection();
+            gSendCc.ClearSelection();
             for (int i = 0; i < SendJH.Send.SendDataTo.Count; i++)
             {
                 for (int r = 0; r < dtToJH.Rows.Count; r++)
                 {
                     if (dtToJH.Rows[r][COL_SEND_ADDRESS].ToString() == SendJH.Send.SendDataTo[i].SendAddress)
                     {
-                        gSend[0, r].Selected = true;
+                        gSend.Rows[r].Selected = true;
                     }
                 }
             }
@@ -81,7 +83,7 @@ namespace ObneLor
                 {
                     if (dtCcJH.Rows[r][COL_SEND_ADDRESS].ToString() == SendJH.Send.SendDataCc[i].SendAddress)
                     {
-                        gSendCc[0, r].Selected = true;
+                        gSendCc.Rows[r].Selected = true;
                     }
                 }
             }
@@ -203,7 +205,7 @@ namespace ObneLor
                 g.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 for (int i = 0; i < g.RowCount; i++)
                 {
-                    g.Rows[i].Height = 18;
+                    g.Rows[i].Height = Math.Max(18, g.Columns[0].DefaultCellStyle.Font.Height + 5);
                 }
             }
             catch (Exception e)
