@@ -50,7 +50,7 @@ namespace ObneLor
         using (SymmetricAlgorithm aes = Tool.createAes(key))
           File.WriteAllBytes(filePath + ".wk", aes.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
       }
-      catch (CryptographicException)
+      catch (Exception)
       {
       }
     }

@@ -78,20 +78,23 @@ namespace ObneLor
       this.Name = "frmAccount";
       this.StartPosition = FormStartPosition.CenterParent;
       this.Text = "送信者の選択";
-      this.Shown += new EventHandler(this.frmAccount_Shown);
+      this.Load += new EventHandler(this.frmAccount_Load);
       ((ISupportInitialize) this.gAccount).EndInit();
       this.ResumeLayout(false);
     }
 
-    private void frmAccount_Shown(object sender, EventArgs e)
+    private void frmAccount_Load(object sender, EventArgs e)
     {
+      int current = 0;
       for (int index = 0; index < this.BaseAccount.accountData.Account.Count; ++index)
       {
         accountClass account = this.BaseAccount.accountData.Account[index];
         this.gAccount.Rows.Add((object) account.Name, (object) account.Address);
         if (account.Address == this.AccountTxt)
-          this.gAccount.CurrentCell = this.gAccount[0, index];
+          current = index;
       }
+      if (this.gAccount.Rows.Count > 0)
+        this.gAccount.CurrentCell = this.gAccount[0, current];
     }
 
     private void btnOK_Click(object sender, EventArgs e)
