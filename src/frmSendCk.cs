@@ -205,7 +205,7 @@ namespace ObneLor
                 g.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                 for (int i = 0; i < g.RowCount; i++)
                 {
-                    g.Rows[i].Height = Math.Max(18, g.Columns[0].DefaultCellStyle.Font.Height + 5);
+                    g.Rows[i].Height = Math.Max(18, g.Columns[0].DefaultCellStyle.Font.Height + 6);
                 }
             }
             catch (Exception e)
