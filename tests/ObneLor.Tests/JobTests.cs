@@ -20,11 +20,6 @@ namespace ObneLor.Tests
       Ui.Reset();
     }
 
-    private static T C<T>(object form, string name)
-    {
-      return Ui.Get<T>(form, name);
-    }
-
     [Fact]
     public void Job01_StartOpensMainWindowOnceAndSavesOnClose()
     {
@@ -61,13 +56,13 @@ namespace ObneLor.Tests
       string a = Ui.TempFile(dir, "a.txt", new string('a', 1500));
       string b = Ui.TempFile(dir, "b.txt", new string('b', 1000));
       frmMain main = new frmMain(new[] { "ObneLor.exe", a, b });
-      Assert.Equal(new object[] { a, b }, C<ListBox>(main, "lstTemp").Items.Cast<object>());
-      Assert.True(C<ToolStripButton>(main, "btnTmp").Checked);
-      Assert.Equal("3KB", C<Label>(main, "lblFileSize").Text);
+      Assert.Equal(new object[] { a, b }, Ui.Get<ListBox>(main, "lstTemp").Items.Cast<object>());
+      Assert.True(Ui.Get<ToolStripButton>(main, "btnTmp").Checked);
+      Assert.Equal("3KB", Ui.Get<Label>(main, "lblFileSize").Text);
 
       frmMain withFolder = new frmMain(new[] { "ObneLor.exe", a, dir, Path.Combine(dir, "missing.txt") });
-      Assert.Equal(1, C<ListBox>(withFolder, "lstTemp").Items.Count);
-      Assert.Equal("ドロップ情報にフォルダが含まれていました。", C<Label>(withFolder, "lblFileSize").Text);
+      Assert.Equal(1, Ui.Get<ListBox>(withFolder, "lstTemp").Items.Count);
+      Assert.Equal("ドロップ情報にフォルダが含まれていました。", Ui.Get<Label>(withFolder, "lblFileSize").Text);
     }
 
     [Fact]
@@ -78,20 +73,20 @@ namespace ObneLor.Tests
       string[] clears = { "btnSendToClear_Click", "btnSendCcClear_Click", "btnTitleClear_Click", "btnBodyClear_Click" };
       for (int i = 0; i < boxes.Length; i++)
       {
-        C<RichTextBox>(main, boxes[i]).Text = "x@example.com";
+        Ui.Get<RichTextBox>(main, boxes[i]).Text = "x@example.com";
         Ui.Click(main, clears[i]);
-        Assert.Equal("", C<RichTextBox>(main, boxes[i]).Text);
+        Assert.Equal("", Ui.Get<RichTextBox>(main, boxes[i]).Text);
       }
-      ListBox list = C<ListBox>(main, "lstTemp");
+      ListBox list = Ui.Get<ListBox>(main, "lstTemp");
       list.Items.Add(Ui.TempFile(dir, "a.txt", "a"));
       Ui.Click(main, "btnTempClear_Click");
       Assert.Empty(list.Items);
 
       foreach (string box in boxes)
-        C<RichTextBox>(main, box).Text = "text";
+        Ui.Get<RichTextBox>(main, box).Text = "text";
       list.Items.Add(Ui.TempFile(dir, "a.txt", "a"));
       Ui.Click(main, "tBtnNew_Click");
-      Assert.All(boxes, box => Assert.Equal("", C<RichTextBox>(main, box).Text));
+      Assert.All(boxes, box => Assert.Equal("", Ui.Get<RichTextBox>(main, box).Text));
       Assert.Empty(list.Items);
     }
 
@@ -100,17 +95,17 @@ namespace ObneLor.Tests
     {
       frmMain main = Ui.Main(dir);
       main.Show();
-      TableLayoutPanel table = C<TableLayoutPanel>(main, "tableLayoutPanelMain");
+      TableLayoutPanel table = Ui.Get<TableLayoutPanel>(main, "tableLayoutPanelMain");
       Func<float[]> heights = () => table.RowStyles.Cast<RowStyle>().Select(r => r.Height).ToArray();
-      C<ToolStripButton>(main, "btnTo").Checked = true;
-      C<ToolStripButton>(main, "btnNaiyou").Checked = true;
-      C<ToolStripButton>(main, "btnTmp").Checked = true;
+      Ui.Get<ToolStripButton>(main, "btnTo").Checked = true;
+      Ui.Get<ToolStripButton>(main, "btnNaiyou").Checked = true;
+      Ui.Get<ToolStripButton>(main, "btnTmp").Checked = true;
       Assert.Equal(new float[] { 93, 50, 128, 80 }, heights());
-      C<ToolStripButton>(main, "btnTo").Checked = false;
+      Ui.Get<ToolStripButton>(main, "btnTo").Checked = false;
       Assert.Equal(new float[] { 0, 0, 198, 153 }, heights());
-      C<ToolStripButton>(main, "btnNaiyou").Checked = false;
+      Ui.Get<ToolStripButton>(main, "btnNaiyou").Checked = false;
       Assert.Equal(new float[] { 0, 0, 0, 351 }, heights());
-      C<ToolStripButton>(main, "btnTmp").Checked = false;
+      Ui.Get<ToolStripButton>(main, "btnTmp").Checked = false;
       Assert.False(table.Visible);
       main.Dispose();
     }
@@ -121,11 +116,11 @@ namespace ObneLor.Tests
       string a = Ui.TempFile(dir, "a.txt", "a");
       string b = Ui.TempFile(dir, "b.txt", "b");
       frmMain main = Ui.Main(dir);
-      ListBox list = C<ListBox>(main, "lstTemp");
-      C<baseSendClass>(main, "baseSend").updateTemp(a);
+      ListBox list = Ui.Get<ListBox>(main, "lstTemp");
+      Ui.Get<baseSendClass>(main, "baseSend").updateTemp(a);
       Ui.Answer<frmTemp>(f =>
       {
-        C<ListBox>(f, "lstTempList").SetSelected(0, true);
+        Ui.Get<ListBox>(f, "lstTempList").SetSelected(0, true);
         Ui.Click(f, "btnOpen_Click");
       });
       Ui.Click(main, "btnTemp_Click");
@@ -134,7 +129,7 @@ namespace ObneLor.Tests
       DataObject data = new DataObject(DataFormats.FileDrop, new[] { a, b, b, dir });
       Ui.Call(main, "frmMain_DragDrop", main, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
       Assert.Equal(new object[] { a, b }, list.Items.Cast<object>());
-      Assert.Equal("1KB", C<Label>(main, "lblFileSize").Text);
+      Assert.Equal("1KB", Ui.Get<Label>(main, "lblFileSize").Text);
 
       // エクスプローラ runs explorer.exe from PATH with the folder of the selected file.
       string bin = Ui.TempDir();
@@ -153,38 +148,38 @@ namespace ObneLor.Tests
 
       Ui.Click(main, "mnuHisDel2_Click");
       Assert.Equal(new object[] { a }, list.Items.Cast<object>());
-      Assert.Equal(Tool.displayFileSizelstTemp(list), C<Label>(main, "lblFileSize").Text);
+      Assert.Equal(Tool.displayFileSizelstTemp(list), Ui.Get<Label>(main, "lblFileSize").Text);
     }
 
     [Fact]
     public void Job06_AddressPickerAppendsChosenAddresses()
     {
       frmMain main = Ui.Main(dir);
-      baseSendClass send = C<baseSendClass>(main, "baseSend");
+      baseSendClass send = Ui.Get<baseSendClass>(main, "baseSend");
       send.updateSend("c@example.com");
       send.updateSend("b@example.com");
       send.updateSend("a@example.com");
       Ui.Answer<frmSendTo>(f =>
       {
-        DataGridView grid = C<DataGridView>(f, "gSendTo");
+        DataGridView grid = Ui.Get<DataGridView>(f, "gSendTo");
         grid.ClearSelection();
         grid.Rows[0].Selected = true;
         grid.Rows[2].Selected = true;
         Ui.Click(f, "btnOK_Click");
       });
-      C<RichTextBox>(main, "txtSendTo").Text = "typed@example.com";
+      Ui.Get<RichTextBox>(main, "txtSendTo").Text = "typed@example.com";
       Ui.Click(main, "btnSendToList_Click");
-      Assert.Equal("typed@example.com\na@example.com\nc@example.com\n", C<RichTextBox>(main, "txtSendTo").Text.Replace("\r\n", "\n"));
+      Assert.Equal("typed@example.com\na@example.com\nc@example.com\n", Ui.Get<RichTextBox>(main, "txtSendTo").Text.Replace("\r\n", "\n"));
 
       Ui.Answer<frmSendTo>(f =>
       {
-        DataGridView grid = C<DataGridView>(f, "gSendTo");
+        DataGridView grid = Ui.Get<DataGridView>(f, "gSendTo");
         grid.ClearSelection();
         grid.Rows[1].Selected = true;
         Ui.Click(f, "btnOK_Click");
       });
       Ui.Click(main, "btnSendCcList_Click");
-      Assert.Equal("b@example.com\n", C<RichTextBox>(main, "txtSendCc").Text.Replace("\r\n", "\n"));
+      Assert.Equal("b@example.com\n", Ui.Get<RichTextBox>(main, "txtSendCc").Text.Replace("\r\n", "\n"));
     }
 
     [Fact]
@@ -193,43 +188,43 @@ namespace ObneLor.Tests
       frmMain main = Ui.Main(dir);
       Ui.Answer<frmSetAccount>(f =>
       {
-        C<TextBox>(f, "txtMailAddress").Text = "me@example.com";
-        C<ComboBox>(f, "cmbAccount").Text = "acc1";
-        C<TextBox>(f, "txtSMTPServer").Text = "127.0.0.1";
-        C<TextBox>(f, "txtSMTPPort").Text = "2525";
+        Ui.Get<TextBox>(f, "txtMailAddress").Text = "me@example.com";
+        Ui.Get<ComboBox>(f, "cmbAccount").Text = "acc1";
+        Ui.Get<TextBox>(f, "txtSMTPServer").Text = "127.0.0.1";
+        Ui.Get<TextBox>(f, "txtSMTPPort").Text = "2525";
         Ui.AnswerBox(DialogResult.OK);
         Ui.Click(f, "btnUpdate_Click");
         Ui.Click(f, "btnClose_Click");
       });
       Ui.Click(main, "tBtnSettei_Click");
       Assert.Equal(new[] { "完了" }, Ui.Boxes);
-      accountClass saved = C<baseAccountClass>(main, "baseAccount").getAccountData("acc1");
+      accountClass saved = Ui.Get<baseAccountClass>(main, "baseAccount").getAccountData("acc1");
       Assert.Equal("me@example.com", saved.Address);
       Assert.Equal("2525", saved.SMTPPort);
-      Assert.Equal("acc1", C<ComboBox>(main, "cmbAcount").Text);
+      Assert.Equal("acc1", Ui.Get<ComboBox>(main, "cmbAcount").Text);
     }
 
     [Fact]
     public void Job08_ConfirmShowsTheMailAndAsksBeforeDroppingChanges()
     {
       frmMain main = Ui.Main(dir, Ui.Account("acc1", "me@example.com", "25"));
-      C<RichTextBox>(main, "txtSendTo").Text = "to@example.com";
-      C<RichTextBox>(main, "txtSendCc").Text = "cc@example.com";
-      C<RichTextBox>(main, "txtTitle").Text = "title";
+      Ui.Get<RichTextBox>(main, "txtSendTo").Text = "to@example.com";
+      Ui.Get<RichTextBox>(main, "txtSendCc").Text = "cc@example.com";
+      Ui.Get<RichTextBox>(main, "txtTitle").Text = "title";
       string[] to = null, cc = null;
       string from = null, title = null;
       Ui.Answer<frmSendCk>(f =>
       {
-        to = C<DataGridView>(f, "gSend").SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["アドレス"].Value.ToString()).ToArray();
-        cc = C<DataGridView>(f, "gSendCc").SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["アドレス"].Value.ToString()).ToArray();
-        from = C<Label>(f, "txtFrom").Text;
+        to = Ui.Get<DataGridView>(f, "gSend").SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["アドレス"].Value.ToString()).ToArray();
+        cc = Ui.Get<DataGridView>(f, "gSendCc").SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["アドレス"].Value.ToString()).ToArray();
+        from = Ui.Get<Label>(f, "txtFrom").Text;
         Ui.Answer<frmTitle>(t =>
         {
-          C<TextBox>(t, "txtTitle").Text = "changed";
+          Ui.Get<TextBox>(t, "txtTitle").Text = "changed";
           Ui.Click(t, "btnOK_Click");
         });
         Ui.Click(f, "btnTitle_Click");
-        title = C<Label>(f, "txtTitle").Text;
+        title = Ui.Get<Label>(f, "txtTitle").Text;
         Ui.AnswerBox(DialogResult.OK);
         Ui.Click(f, "btnCancel_Click");
       });
@@ -239,7 +234,7 @@ namespace ObneLor.Tests
       Assert.Equal("me@example.com", from);
       Assert.Equal("changed", title);
       Assert.Equal(new[] { "確認" }, Ui.Boxes);
-      Assert.Equal("title", C<RichTextBox>(main, "txtTitle").Text);
+      Assert.Equal("title", Ui.Get<RichTextBox>(main, "txtTitle").Text);
     }
 
     [Fact]
@@ -249,11 +244,11 @@ namespace ObneLor.Tests
       {
         string file = Ui.TempFile(dir, "a.txt", "attached text");
         frmMain main = Ui.Main(dir, Ui.Account("acc1", "me@example.com", smtp.Port));
-        C<RichTextBox>(main, "txtSendTo").Text = "to1@example.com\r\nto2@example.com";
-        C<RichTextBox>(main, "txtSendCc").Text = "cc@example.com";
-        C<RichTextBox>(main, "txtTitle").Text = "会議のお知らせ";
-        C<RichTextBox>(main, "txtMessage").Text = "本文です。\n二行目";
-        C<ListBox>(main, "lstTemp").Items.Add(file);
+        Ui.Get<RichTextBox>(main, "txtSendTo").Text = "to1@example.com\r\nto2@example.com";
+        Ui.Get<RichTextBox>(main, "txtSendCc").Text = "cc@example.com";
+        Ui.Get<RichTextBox>(main, "txtTitle").Text = "会議のお知らせ";
+        Ui.Get<RichTextBox>(main, "txtMessage").Text = "本文です。\n二行目";
+        Ui.Get<ListBox>(main, "lstTemp").Items.Add(file);
         Ui.Answer<frmSendCk>(f => Ui.Click(f, "btnSend_Click"));
         Ui.AnswerBox(DialogResult.OK);
         Ui.AnswerBox(DialogResult.OK);
@@ -269,10 +264,10 @@ namespace ObneLor.Tests
         Assert.Equal("attached text", Mime.Attachment(mail));
         Assert.Contains("Cc: cc@example.com", mail);
 
-        Assert.False(Assert.Single(C<baseLogClass>(main, "baseLog").LogData.SendJH).ErrorFlg);
-        Assert.Equal(file, Assert.Single(C<baseSendClass>(main, "baseSend").sendHisData.Temp).List);
-        Assert.Equal("", C<RichTextBox>(main, "txtSendTo").Text);
-        Assert.Empty(C<ListBox>(main, "lstTemp").Items);
+        Assert.False(Assert.Single(Ui.Get<baseLogClass>(main, "baseLog").LogData.SendJH).ErrorFlg);
+        Assert.Equal(file, Assert.Single(Ui.Get<baseSendClass>(main, "baseSend").sendHisData.Temp).List);
+        Assert.Equal("", Ui.Get<RichTextBox>(main, "txtSendTo").Text);
+        Assert.Empty(Ui.Get<ListBox>(main, "lstTemp").Items);
       }
     }
 
@@ -280,7 +275,7 @@ namespace ObneLor.Tests
     public void Job10_ChosenLogEntryGoesBackIntoTheMainWindow()
     {
       frmMain main = Ui.Main(dir);
-      baseSendClass send = C<baseSendClass>(main, "baseSend");
+      baseSendClass send = Ui.Get<baseSendClass>(main, "baseSend");
       SendJHClass older = new SendJHClass();
       older.Subject = "older";
       SendJHClass logged = new SendJHClass();
@@ -288,34 +283,34 @@ namespace ObneLor.Tests
       logged.Body = "本文";
       logged.Send = send.getSendDataClass("to1@example.com\r\nto2@example.com", "cc@example.com");
       logged.Temp.Add(Path.Combine(dir, "a.txt"));
-      LogDataClass log = C<baseLogClass>(main, "baseLog").LogData;
+      LogDataClass log = Ui.Get<baseLogClass>(main, "baseLog").LogData;
       log.SendJH.Add(older);
       log.SendJH.Insert(0, logged);
       int rows = 0;
       Ui.Answer<frmLog>(f =>
       {
-        DataGridView grid = C<DataGridView>(f, "gLog");
+        DataGridView grid = Ui.Get<DataGridView>(f, "gLog");
         rows = grid.Rows.Count;
         grid.CurrentCell = grid[0, 0];
         Ui.Click(f, "btnOK_Click");
       });
       Ui.Click(main, "tBtnLog_Click");
       Assert.Equal(2, rows);
-      Assert.Equal("件名", C<RichTextBox>(main, "txtTitle").Text);
-      Assert.Equal("本文", C<RichTextBox>(main, "txtMessage").Text);
-      Assert.Equal("to1@example.com\nto2@example.com\n", C<RichTextBox>(main, "txtSendTo").Text.Replace("\r\n", "\n"));
-      Assert.Equal("cc@example.com\n", C<RichTextBox>(main, "txtSendCc").Text.Replace("\r\n", "\n"));
-      Assert.Equal(new object[] { Path.Combine(dir, "a.txt") }, C<ListBox>(main, "lstTemp").Items.Cast<object>());
+      Assert.Equal("件名", Ui.Get<RichTextBox>(main, "txtTitle").Text);
+      Assert.Equal("本文", Ui.Get<RichTextBox>(main, "txtMessage").Text);
+      Assert.Equal("to1@example.com\nto2@example.com\n", Ui.Get<RichTextBox>(main, "txtSendTo").Text.Replace("\r\n", "\n"));
+      Assert.Equal("cc@example.com\n", Ui.Get<RichTextBox>(main, "txtSendCc").Text.Replace("\r\n", "\n"));
+      Assert.Equal(new object[] { Path.Combine(dir, "a.txt") }, Ui.Get<ListBox>(main, "lstTemp").Items.Cast<object>());
     }
 
     [Fact]
     public void Job11_ClosingSavesEncryptedStateThatTheNextStartRestores()
     {
       frmMain main = Ui.Main(dir, Ui.Account("acc1", "me@example.com", "25"));
-      C<baseSendClass>(main, "baseSend").updateSend("friend@example.com");
-      C<baseLogClass>(main, "baseLog").LogData.SendJH.Add(new SendJHClass());
-      C<ToolStripButton>(main, "btnTo").Checked = false;
-      C<ToolStripButton>(main, "btnTmp").Checked = true;
+      Ui.Get<baseSendClass>(main, "baseSend").updateSend("friend@example.com");
+      Ui.Get<baseLogClass>(main, "baseLog").LogData.SendJH.Add(new SendJHClass());
+      Ui.Get<ToolStripButton>(main, "btnTo").Checked = false;
+      Ui.Get<ToolStripButton>(main, "btnTmp").Checked = true;
       main.Show();
       Ui.AnswerBox(DialogResult.OK);
       main.Close();
@@ -327,11 +322,11 @@ namespace ObneLor.Tests
       }
 
       frmMain next = Ui.Main(dir);
-      Assert.Equal("acc1", C<ComboBox>(next, "cmbAcount").Text);
-      Assert.Equal("friend@example.com", C<baseSendClass>(next, "baseSend").sendHisData.Send[0].SendAddress);
-      Assert.Single(C<baseLogClass>(next, "baseLog").LogData.SendJH);
-      Assert.False(C<ToolStripButton>(next, "btnTo").Checked);
-      Assert.True(C<ToolStripButton>(next, "btnTmp").Checked);
+      Assert.Equal("acc1", Ui.Get<ComboBox>(next, "cmbAcount").Text);
+      Assert.Equal("friend@example.com", Ui.Get<baseSendClass>(next, "baseSend").sendHisData.Send[0].SendAddress);
+      Assert.Single(Ui.Get<baseLogClass>(next, "baseLog").LogData.SendJH);
+      Assert.False(Ui.Get<ToolStripButton>(next, "btnTo").Checked);
+      Assert.True(Ui.Get<ToolStripButton>(next, "btnTmp").Checked);
     }
   }
 }

@@ -18,11 +18,6 @@ namespace ObneLor.Tests
       Ui.Reset();
     }
 
-    private static T C<T>(object form, string name)
-    {
-      return Ui.Get<T>(form, name);
-    }
-
     private static string[] addresses(List<SendNameClass> list)
     {
       return list.Select(s => s.SendAddress).ToArray();
@@ -213,20 +208,20 @@ namespace ObneLor.Tests
         {
           Ui.AnswerBox(DialogResult.OK);
           Ui.Click(f, "btnUpdate_Click");
-          C<TextBox>(f, "txtMailAddress").Text = "me@x";
-          C<ComboBox>(f, "cmbAccount").Text = "acc1";
-          C<TextBox>(f, "txtSMTPServer").Text = "127.0.0.1";
-          C<TextBox>(f, "txtSMTPPort").Text = smtp.Port;
+          Ui.Get<TextBox>(f, "txtMailAddress").Text = "me@x";
+          Ui.Get<ComboBox>(f, "cmbAccount").Text = "acc1";
+          Ui.Get<TextBox>(f, "txtSMTPServer").Text = "127.0.0.1";
+          Ui.Get<TextBox>(f, "txtSMTPPort").Text = smtp.Port;
           Ui.Answer<frmNinsyou>(n =>
           {
-            C<CheckBox>(n, "chkPopBeforeSmtp").Checked = true;
-            C<TextBox>(n, "txtPoP3Server").Text = "127.0.0.1";
-            C<TextBox>(n, "txtPoP3Port").Text = pop.Port;
-            C<TextBox>(n, "txtPoPUser").Text = "bob";
-            C<TextBox>(n, "txtPoPPassword").Text = "pw";
-            C<CheckBox>(n, "chkSmtp").Checked = true;
-            C<TextBox>(n, "txtUser").Text = "alice";
-            C<TextBox>(n, "txtPassword").Text = "secret";
+            Ui.Get<CheckBox>(n, "chkPopBeforeSmtp").Checked = true;
+            Ui.Get<TextBox>(n, "txtPoP3Server").Text = "127.0.0.1";
+            Ui.Get<TextBox>(n, "txtPoP3Port").Text = pop.Port;
+            Ui.Get<TextBox>(n, "txtPoPUser").Text = "bob";
+            Ui.Get<TextBox>(n, "txtPoPPassword").Text = "pw";
+            Ui.Get<CheckBox>(n, "chkSmtp").Checked = true;
+            Ui.Get<TextBox>(n, "txtUser").Text = "alice";
+            Ui.Get<TextBox>(n, "txtPassword").Text = "secret";
             Ui.Click(n, "btnOK_Click");
           });
           Ui.Click(f, "btnNinsyou_Click");
@@ -259,51 +254,51 @@ namespace ObneLor.Tests
         string a = Ui.TempFile(dir, "a.txt", "a");
         string b = Ui.TempFile(dir, "b.txt", "b");
         frmMain main = Ui.Main(dir, Ui.Account("acc1", "me@x", "25"));
-        C<baseAccountClass>(main, "baseAccount").updateAccountData(Ui.Account("acc2", "second@x", second.Port));
-        baseSendClass history = C<baseSendClass>(main, "baseSend");
+        Ui.Get<baseAccountClass>(main, "baseAccount").updateAccountData(Ui.Account("acc2", "second@x", second.Port));
+        baseSendClass history = Ui.Get<baseSendClass>(main, "baseSend");
         history.updateSend("old@x");
-        C<RichTextBox>(main, "txtSendTo").Text = "to@x";
-        C<RichTextBox>(main, "txtMessage").Text = "body";
-        C<ListBox>(main, "lstTemp").Items.Add(a);
+        Ui.Get<RichTextBox>(main, "txtSendTo").Text = "to@x";
+        Ui.Get<RichTextBox>(main, "txtMessage").Text = "body";
+        Ui.Get<ListBox>(main, "lstTemp").Items.Add(a);
         string from = null, body = null, name = null, ccName = null;
         object[] files = null;
         Ui.Answer<frmSendCk>(f =>
         {
           Ui.Answer<frmAccount>(s =>
           {
-            DataGridView grid = C<DataGridView>(s, "gAccount");
+            DataGridView grid = Ui.Get<DataGridView>(s, "gAccount");
             grid.CurrentCell = grid[0, 1];
             Ui.Click(s, "btnOK_Click");
           });
           Ui.Click(f, "txtFrom_DoubleClick");
           Ui.Answer<frmAccount>(s => Ui.Click(s, "btnOK_Click"));
           Ui.Click(f, "txtFrom_DoubleClick");
-          from = C<Label>(f, "txtFrom").Text;
+          from = Ui.Get<Label>(f, "txtFrom").Text;
 
           Ui.Answer<frmMessage>(m =>
           {
-            C<RichTextBox>(m, "rTxtStr").Text = "new body";
+            Ui.Get<RichTextBox>(m, "rTxtStr").Text = "new body";
             Ui.Click(m, "button1_Click");
           });
           Ui.Click(f, "btnMessage_Click");
-          body = C<RichTextBox>(f, "txtMessage").Text;
+          body = Ui.Get<RichTextBox>(f, "txtMessage").Text;
 
-          DataGridView to = C<DataGridView>(f, "gSend");
+          DataGridView to = Ui.Get<DataGridView>(f, "gSend");
           to.CurrentCell = to[0, 0];
           Ui.Answer<frmNameInput>(n =>
           {
-            C<TextBox>(n, "txtName").Text = "Tom";
+            Ui.Get<TextBox>(n, "txtName").Text = "Tom";
             Ui.Click(n, "btnOK_Click");
           });
           Ui.Call(f, "gSend_CellDoubleClick", to, new DataGridViewCellEventArgs(0, 0));
           name = to["名前", 0].Value.ToString();
-          ccName = C<DataGridView>(f, "gSendCc")["名前", 0].Value.ToString();
+          ccName = Ui.Get<DataGridView>(f, "gSendCc")["名前", 0].Value.ToString();
 
           DataObject data = new DataObject(DataFormats.FileDrop, new[] { a, b, dir });
           Ui.Call(f, "lst_DragDrop", f, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-          files = C<ListBox>(f, "lstTemp").Items.Cast<object>().ToArray();
+          files = Ui.Get<ListBox>(f, "lstTemp").Items.Cast<object>().ToArray();
 
-          DataGridView cc = C<DataGridView>(f, "gSendCc");
+          DataGridView cc = Ui.Get<DataGridView>(f, "gSendCc");
           cc.CurrentCell = cc[0, 1];
           Ui.Click(f, "mnuHisDel_Click");
 
@@ -327,14 +322,14 @@ namespace ObneLor.Tests
     {
       string gone = Path.Combine(dir, "gone.txt");
       frmMain main = Ui.Main(dir, Ui.Account("acc1", "me@x", "1"));
-      baseSendClass history = C<baseSendClass>(main, "baseSend");
+      baseSendClass history = Ui.Get<baseSendClass>(main, "baseSend");
       history.updateSend("to@x");
-      C<ListBox>(main, "lstTemp").Items.Add(gone);
+      Ui.Get<ListBox>(main, "lstTemp").Items.Add(gone);
       Ui.Answer<frmSendCk>(f =>
       {
         Ui.AnswerBox(DialogResult.OK);
         Ui.Click(f, "btnSend_Click");
-        C<DataGridView>(f, "gSend").Rows[0].Selected = true;
+        Ui.Get<DataGridView>(f, "gSend").Rows[0].Selected = true;
         Ui.AnswerBox(DialogResult.OK);
         Ui.Click(f, "btnSend_Click");
         Ui.Click(f, "btnTempClear_Click");
@@ -347,8 +342,8 @@ namespace ObneLor.Tests
       Ui.Click(main, "tBtnSend_Click");
       Assert.Equal(new[] { "宛先選択", "添付ファイル確認", "送信確認", "送信エラー", "確認" }, Ui.Boxes);
       Assert.StartsWith("送信サーバーへの接続に失敗しました。", Ui.Texts[3]);
-      Assert.True(Assert.Single(C<baseLogClass>(main, "baseLog").LogData.SendJH).ErrorFlg);
-      Assert.Equal(gone, Assert.Single(C<ListBox>(main, "lstTemp").Items));
+      Assert.True(Assert.Single(Ui.Get<baseLogClass>(main, "baseLog").LogData.SendJH).ErrorFlg);
+      Assert.Equal(gone, Assert.Single(Ui.Get<ListBox>(main, "lstTemp").Items));
     }
 
     [Fact]
@@ -367,11 +362,11 @@ namespace ObneLor.Tests
         account.SMTPUser = "alice";
         account.SMTPPassword = "secret";
         frmMain main = Ui.Main(dir, account);
-        C<RichTextBox>(main, "txtSendTo").Text = "to@x";
+        Ui.Get<RichTextBox>(main, "txtSendTo").Text = "to@x";
         main.Show();
         Ui.Answer<frmSendCk>(f =>
         {
-          C<CheckBox>(f, "chkOptExit").Checked = true;
+          Ui.Get<CheckBox>(f, "chkOptExit").Checked = true;
           Ui.AnswerBox(DialogResult.OK);
           Ui.Click(f, "btnSend_Click");
         });
