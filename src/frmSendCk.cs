@@ -528,6 +528,7 @@ namespace ObneLor
             SendJH.FromName = accH.Name;
             SendJH.FromSMTPServer = accH.SMTPServer;
             SendJH.FromSMTPPort = accH.SMTPPort;
+            SendJH.FromSMTPCK = accH.ChkSMTP;
             SendJH.FromSMTPUser = accH.SMTPUser;
             SendJH.FromSMTPPassword = accH.SMTPPassword;
 

@@ -347,25 +347,34 @@ namespace ObneLor.Tests
     }
 
     [Fact]
-    public void SendDoesPopBeforeSmtpAndAuthThenClosesWhenAsked()
+    public void SendDoesPopBeforeSmtpAndTheChosenSendersAuthThenClosesWhenAsked()
     {
       using (Peer smtp = Peer.Smtp(true))
       using (Peer pop = Peer.Pop("bob", "pw"))
       {
-        accountClass account = Ui.Account("acc1", "me@x", smtp.Port);
+        accountClass account = Ui.Account("acc1", "me@x", "1");
         account.ChkPoP3 = true;
         account.PoP3Server = "127.0.0.1";
         account.PoP3Port = pop.Port;
         account.PoP3User = "bob";
         account.PoP3Password = "pw";
-        account.ChkSMTP = true;
-        account.SMTPUser = "alice";
-        account.SMTPPassword = "secret";
+        accountClass sender = Ui.Account("acc2", "second@x", smtp.Port);
+        sender.ChkSMTP = true;
+        sender.SMTPUser = "alice";
+        sender.SMTPPassword = "secret";
         frmMain main = Ui.Main(dir, account);
+        Ui.Get<baseAccountClass>(main, "baseAccount").updateAccountData(sender);
         Ui.Get<RichTextBox>(main, "txtSendTo").Text = "to@x";
         main.Show();
         Ui.Answer<frmSendCk>(f =>
         {
+          Ui.Answer<frmAccount>(s =>
+          {
+            DataGridView grid = Ui.Get<DataGridView>(s, "gAccount");
+            grid.CurrentCell = grid[0, 1];
+            Ui.Click(s, "btnOK_Click");
+          });
+          Ui.Click(f, "txtFrom_DoubleClick");
           Ui.Get<CheckBox>(f, "chkOptExit").Checked = true;
           Ui.AnswerBox(DialogResult.OK);
           Ui.Click(f, "btnSend_Click");
@@ -376,6 +385,7 @@ namespace ObneLor.Tests
         string auth = string.Join("|", smtp.Lines.SkipWhile(l => !l.StartsWith("AUTH")).Take(3));
         Assert.True(auth.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("alice"))) || auth.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("\0alice\0secret"))), auth);
         Assert.Single(smtp.Mails);
+        Assert.False(Assert.Single(Ui.Get<baseLogClass>(main, "baseLog").LogData.SendJH).ErrorFlg);
         Assert.True(main.IsDisposed);
         Assert.True(File.Exists(Path.Combine(dir, "PoiSys", "option.poi")));
       }
