@@ -18,6 +18,18 @@ namespace ObneLor.Tests
       Ui.Reset();
     }
 
+    // In the confirmation window: double-click From and pick the account in that row.
+    private static void chooseSender(frmSendCk f, int row)
+    {
+      Ui.Answer<frmAccount>(s =>
+      {
+        DataGridView grid = Ui.Get<DataGridView>(s, "gAccount");
+        grid.CurrentCell = grid[0, row];
+        Ui.Click(s, "btnOK_Click");
+      });
+      Ui.Click(f, "txtFrom_DoubleClick");
+    }
+
     private static string[] addresses(List<SendNameClass> list)
     {
       return list.Select(s => s.SendAddress).ToArray();
@@ -264,13 +276,7 @@ namespace ObneLor.Tests
         object[] files = null;
         Ui.Answer<frmSendCk>(f =>
         {
-          Ui.Answer<frmAccount>(s =>
-          {
-            DataGridView grid = Ui.Get<DataGridView>(s, "gAccount");
-            grid.CurrentCell = grid[0, 1];
-            Ui.Click(s, "btnOK_Click");
-          });
-          Ui.Click(f, "txtFrom_DoubleClick");
+          chooseSender(f, 1);
           Ui.Answer<frmAccount>(s => Ui.Click(s, "btnOK_Click"));
           Ui.Click(f, "txtFrom_DoubleClick");
           from = Ui.Get<Label>(f, "txtFrom").Text;
@@ -368,13 +374,7 @@ namespace ObneLor.Tests
         main.Show();
         Ui.Answer<frmSendCk>(f =>
         {
-          Ui.Answer<frmAccount>(s =>
-          {
-            DataGridView grid = Ui.Get<DataGridView>(s, "gAccount");
-            grid.CurrentCell = grid[0, 1];
-            Ui.Click(s, "btnOK_Click");
-          });
-          Ui.Click(f, "txtFrom_DoubleClick");
+          chooseSender(f, 1);
           Ui.Get<CheckBox>(f, "chkOptExit").Checked = true;
           Ui.AnswerBox(DialogResult.OK);
           Ui.Click(f, "btnSend_Click");
