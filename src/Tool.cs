@@ -32,23 +32,31 @@ namespace ObneLor
       }
     }
 
-    //暗号化して filePath + ".wk" に書き出す
+    //ログオンユーザーの鍵と key で暗号化して filePath + ".wk" に書き出す
     public static void EncryptFile(string filePath, string key)
     {
       byte[] data = File.ReadAllBytes(filePath);
-      using (SymmetricAlgorithm aes = Tool.createAes(key))
-        File.WriteAllBytes(filePath + ".wk", aes.CreateEncryptor().TransformFinalBlock(data, 0, data.Length));
+      File.WriteAllBytes(filePath + ".wk", ProtectedData.Protect(data, Encoding.UTF8.GetBytes(key), DataProtectionScope.CurrentUser));
     }
 
     //復号化して filePath + ".wk" に書き出す（復号できなければ書き出さない）
+    //以前の版が key だけで暗号化したファイルも読む
     public static void DecryptFile(string filePath, string key)
     {
       File.Delete(filePath + ".wk");
       try
       {
         byte[] data = File.ReadAllBytes(filePath);
-        using (SymmetricAlgorithm aes = Tool.createAes(key))
-          File.WriteAllBytes(filePath + ".wk", aes.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
+        try
+        {
+          data = ProtectedData.Unprotect(data, Encoding.UTF8.GetBytes(key), DataProtectionScope.CurrentUser);
+        }
+        catch (CryptographicException)
+        {
+          using (SymmetricAlgorithm aes = Tool.createAes(key))
+            data = aes.CreateDecryptor().TransformFinalBlock(data, 0, data.Length);
+        }
+        File.WriteAllBytes(filePath + ".wk", data);
       }
       catch (Exception)
       {
