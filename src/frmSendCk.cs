@@ -357,6 +357,7 @@ namespace ObneLor
             }
 
             //送信
+            SendJH.ErrorFlg = false;
             if (sendMail())
             {
                 if (!BaseOpt.optData.ExitCheck)
@@ -368,7 +369,10 @@ namespace ObneLor
             {
                 SendJH.ErrorFlg = true;
             }
-            BaseLog.LogData.SendJH.Insert(0, SendJH);
+            if (!BaseLog.LogData.SendJH.Contains(SendJH))
+            {
+                BaseLog.LogData.SendJH.Insert(0, SendJH);
+            }
             //次回保存
             setHistoryList();
             if (SendJH.ErrorFlg)
@@ -387,6 +391,8 @@ namespace ObneLor
         /// <returns></returns>
         private Boolean sendMail()
         {
+            MailMessage message = new MailMessage();
+            SmtpClient client = new SmtpClient();
             try
             {
                 //カーソルを待機中にする
@@ -411,7 +417,6 @@ namespace ObneLor
 
 
                 //送信情報Set MailMessageクラス
-                MailMessage message = new MailMessage();
                 Encoding utf8Enc = Encoding.GetEncoding(50220);
                 message.IsBodyHtml = false;
                 //// 本文形式 　HTML 　False:text
@@ -445,7 +450,6 @@ namespace ObneLor
                     message.Attachments.Add(att);
                 }
                 //SMTPClient (サーバー名、SMTPポート番号)
-                SmtpClient client = new SmtpClient();
                 Int32 intN;
                 client.Host = SendJH.FromSMTPServer;
                 if (Int32.TryParse(SendJH.FromSMTPPort, out intN))
@@ -466,7 +470,6 @@ namespace ObneLor
 
                 //SendMail
                 client.Send(message);
-                message.Dispose();
             }
             catch (Exception e)
             {
@@ -485,6 +488,10 @@ namespace ObneLor
             }
             finally
             {
+                //添付ファイルと接続を解放する（Mono の MailMessage.Dispose は添付ファイルを閉じない）
+                message.Attachments.Dispose();
+                message.Dispose();
+                client.Dispose();
                 //カーソルを通常に戻す
                 this.Cursor = Cursors.Default;
             }

@@ -353,7 +353,7 @@ namespace ObneLor.Tests
     }
 
     [Fact]
-    public void SendDoesPopBeforeSmtpAndTheChosenSendersAuthThenClosesWhenAsked()
+    public void SendRetriedAfterAFailureDoesPopBeforeSmtpAndTheChosenSendersAuthLogsOnceAndCloses()
     {
       using (Peer smtp = Peer.Smtp(true))
       using (Peer pop = Peer.Pop("bob", "pw"))
@@ -374,13 +374,16 @@ namespace ObneLor.Tests
         main.Show();
         Ui.Answer<frmSendCk>(f =>
         {
+          Ui.AnswerBox(DialogResult.OK);
+          Ui.AnswerBox(DialogResult.OK);
+          Ui.Click(f, "btnSend_Click");
           chooseSender(f, 1);
           Ui.Get<CheckBox>(f, "chkOptExit").Checked = true;
           Ui.AnswerBox(DialogResult.OK);
           Ui.Click(f, "btnSend_Click");
         });
         Ui.Click(main, "tBtnSend_Click");
-        Assert.Equal(new[] { "送信確認" }, Ui.Boxes);
+        Assert.Equal(new[] { "送信確認", "送信エラー", "送信確認" }, Ui.Boxes);
         Assert.Contains("PASS pw", pop.Lines);
         string auth = string.Join("|", smtp.Lines.SkipWhile(l => !l.StartsWith("AUTH")).Take(3));
         Assert.True(auth.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("alice"))) || auth.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("\0alice\0secret"))), auth);

@@ -75,14 +75,17 @@ namespace ObneLor.Tests
             return;
           }
         }
-        // A dialog that no answer fits is cancelled after a while, so that a test fails instead of hanging.
-        foreach (Form f in Application.OpenForms)
+        // The topmost dialog that no answer fits is cancelled after a while, so that a test fails instead of
+        // hanging; a MessageBox gets OK, so that one asked while a form closes lets it close.
+        for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
         {
+          Form f = Application.OpenForms[i];
           if (f.Visible && f.Modal && DateTime.Now - waiting > TimeSpan.FromSeconds(10))
           {
             Boxes.Add("unanswered " + f.Text);
             waiting = DateTime.Now;
-            f.DialogResult = DialogResult.Cancel;
+            DialogResult result = f.GetType().Name == "MessageBoxForm" ? DialogResult.OK : DialogResult.Cancel;
+            f.BeginInvoke((MethodInvoker) (() => f.DialogResult = result));
             return;
           }
         }
