@@ -1326,12 +1326,13 @@ namespace ObneLor {
 		private void mnuHisDel2_Click(object sender, System.EventArgs e) {
 			ListBox lb = lstTemp;
 			if(lb.SelectedItems.Count > 0) {
-				// Only the first selected index is removed, even in a multi-selection. The
-				// selection then moves to the previous item, or to item 0 when the first was
-				// removed.
+				// Every selected item is removed. The selection then moves to the item before
+				// the first one removed, or to item 0 when that was the first.
 				int selectIndex = lb.SelectedIndex;
 
-				lb.Items.RemoveAt(selectIndex);
+				for(int i=lb.SelectedIndices.Count-1;i>=0;i--) {
+					lb.Items.RemoveAt(lb.SelectedIndices[i]);
+				}
 
 				if(lb.Items.Count > 0) {
 					if(selectIndex == 0) {
