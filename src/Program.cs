@@ -16,11 +16,11 @@ namespace ObneLor
         Application.SetCompatibleTextRenderingDefault(false);
         string[] commandLineArgs = Environment.GetCommandLineArgs();
         if (commandLineArgs.Length > 1)
-          Application.Run((Form) new frmMain(commandLineArgs));
+          Application.Run(new frmMain(commandLineArgs));
         else
-          Application.Run((Form) new frmMain());
+          Application.Run(new frmMain());
       }
-      GC.KeepAlive((object) mutex);
+      GC.KeepAlive(mutex);
       mutex.Close();
     }
   }

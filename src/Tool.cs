@@ -16,7 +16,7 @@ namespace ObneLor
     public static void SaveToBinaryFile(object obj, string path)
     {
       using (FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write))
-        new BinaryFormatter().Serialize((Stream) fileStream, obj);
+        new BinaryFormatter().Serialize(fileStream, obj);
     }
 
     public static object LoadFromBinaryFile(string path)
@@ -24,11 +24,11 @@ namespace ObneLor
       try
       {
         using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
-          return new BinaryFormatter().Deserialize((Stream) fileStream);
+          return new BinaryFormatter().Deserialize(fileStream);
       }
       catch (Exception)
       {
-        return (object) null;
+        return null;
       }
     }
 
@@ -65,7 +65,7 @@ namespace ObneLor
 
     private static SymmetricAlgorithm createAes(string key)
     {
-      SymmetricAlgorithm aes = (SymmetricAlgorithm) Aes.Create();
+      SymmetricAlgorithm aes = Aes.Create();
       using (Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(key, Tool.SALT, 1000))
       {
         aes.Key = rfc2898DeriveBytes.GetBytes(32);
@@ -114,15 +114,15 @@ namespace ObneLor
       {
         using (TcpClient tcpClient = new TcpClient())
         {
-          IAsyncResult asyncResult = tcpClient.BeginConnect(server, portNo, (AsyncCallback) null, (object) null);
+          IAsyncResult asyncResult = tcpClient.BeginConnect(server, portNo, null, null);
           if (!asyncResult.AsyncWaitHandle.WaitOne(Tool.TIMEOUT))
             return false;
           tcpClient.EndConnect(asyncResult);
           tcpClient.ReceiveTimeout = Tool.TIMEOUT;
           tcpClient.SendTimeout = Tool.TIMEOUT;
           NetworkStream stream = tcpClient.GetStream();
-          StreamReader streamReader = new StreamReader((Stream) stream, Encoding.ASCII);
-          StreamWriter streamWriter = new StreamWriter((Stream) stream, Encoding.ASCII);
+          StreamReader streamReader = new StreamReader(stream, Encoding.ASCII);
+          StreamWriter streamWriter = new StreamWriter(stream, Encoding.ASCII);
           streamWriter.NewLine = "\r\n";
           streamWriter.AutoFlush = true;
           string line = streamReader.ReadLine();

@@ -32,7 +32,7 @@ namespace ObneLor
 
     public void saveDataFile(string filepath)
     {
-      Tool.SaveToBinaryFile((object) this.optData, filepath);
+      Tool.SaveToBinaryFile(this.optData, filepath);
       Tool.EncryptFile(filepath, "EW");
       File.Copy(filepath + ".wk", filepath, true);
       File.Delete(filepath + ".wk");

@@ -69,9 +69,9 @@ namespace ObneLor
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(404, 237);
-      this.Controls.Add((Control) this.btnCancel);
-      this.Controls.Add((Control) this.btnOK);
-      this.Controls.Add((Control) this.gAccount);
+      this.Controls.Add(this.btnCancel);
+      this.Controls.Add(this.btnOK);
+      this.Controls.Add(this.gAccount);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
@@ -89,7 +89,7 @@ namespace ObneLor
       for (int index = 0; index < this.BaseAccount.accountData.Account.Count; ++index)
       {
         accountClass account = this.BaseAccount.accountData.Account[index];
-        this.gAccount.Rows.Add((object) account.Name, (object) account.Address);
+        this.gAccount.Rows.Add(account.Name, account.Address);
         if (account.Address == this.AccountTxt)
           current = index;
       }

@@ -74,9 +74,9 @@ namespace ObneLor
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(684, 377);
-      this.Controls.Add((Control) this.btnCancel);
-      this.Controls.Add((Control) this.btnOK);
-      this.Controls.Add((Control) this.gLog);
+      this.Controls.Add(this.btnCancel);
+      this.Controls.Add(this.btnOK);
+      this.Controls.Add(this.gLog);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
@@ -101,7 +101,7 @@ namespace ObneLor
         string temp = "";
         for (int index2 = 0; index2 < sendJhClass.Temp.Count; ++index2)
           temp += Path.GetFileName(sendJhClass.Temp[index2]) + " ";
-        this.gLog.Rows.Add((object) sendJhClass.sendTime.ToString("yyyy/MM/dd HH:mm:ss"), (object) sendJhClass.Subject, (object) sendTo.Trim(), (object) temp.Trim(), sendJhClass.ErrorFlg ? (object) "失敗" : (object) "成功");
+        this.gLog.Rows.Add(sendJhClass.sendTime.ToString("yyyy/MM/dd HH:mm:ss"), sendJhClass.Subject, sendTo.Trim(), temp.Trim(), sendJhClass.ErrorFlg ? "失敗" : "成功");
       }
     }
 

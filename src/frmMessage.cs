@@ -31,7 +31,7 @@ namespace ObneLor
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (frmMessage));
       this.rTxtStr = new RichTextBox();
       this.btnClose = new Button();
@@ -82,10 +82,10 @@ namespace ObneLor
       this.AutoScaleMode = AutoScaleMode.Font;
       this.BackColor = Color.LightGray;
       this.ClientSize = new Size(478, 443);
-      this.Controls.Add((Control) this.btnCancel);
-      this.Controls.Add((Control) this.btnClear);
-      this.Controls.Add((Control) this.btnClose);
-      this.Controls.Add((Control) this.rTxtStr);
+      this.Controls.Add(this.btnCancel);
+      this.Controls.Add(this.btnClear);
+      this.Controls.Add(this.btnClose);
+      this.Controls.Add(this.rTxtStr);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");
       this.MinimizeBox = false;

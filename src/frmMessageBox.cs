@@ -57,9 +57,9 @@ namespace ObneLor
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(286, 71);
-      this.Controls.Add((Control) this.lblCancel);
-      this.Controls.Add((Control) this.lblOK);
-      this.Controls.Add((Control) this.lblMessage);
+      this.Controls.Add(this.lblCancel);
+      this.Controls.Add(this.lblOK);
+      this.Controls.Add(this.lblMessage);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;

@@ -196,7 +196,7 @@ namespace ObneLor
 
                 for (Int32 i = 0; i < g.Columns.Count; i++)
                 {
-                    g.Columns[i].DefaultCellStyle.Font = new Font("ＭＳ ゴシック", (float)9);
+                    g.Columns[i].DefaultCellStyle.Font = new Font("ＭＳ ゴシック", 9F);
                     g.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
                     g.Columns[i].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     g.Columns[i].ReadOnly = true;

@@ -66,9 +66,9 @@ namespace ObneLor
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(404, 357);
-      this.Controls.Add((Control) this.btnCancel);
-      this.Controls.Add((Control) this.btnOK);
-      this.Controls.Add((Control) this.gSendTo);
+      this.Controls.Add(this.btnCancel);
+      this.Controls.Add(this.btnOK);
+      this.Controls.Add(this.gSendTo);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
@@ -85,7 +85,7 @@ namespace ObneLor
       if (this.Send == null)
         return;
       for (int index = 0; index < this.Send.Count; ++index)
-        this.gSendTo.Rows.Add((object) this.Send[index].SendAddress, (object) this.Send[index].SendName);
+        this.gSendTo.Rows.Add(this.Send[index].SendAddress, this.Send[index].SendName);
     }
 
     private void btnOK_Click(object sender, EventArgs e)

@@ -31,7 +31,7 @@ namespace ObneLor
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (frmTemp));
       this.lstTempList = new ListBox();
       this.mnuDel = new ContextMenuStrip(this.components);
@@ -51,7 +51,7 @@ namespace ObneLor
       this.lstTempList.DoubleClick += new EventHandler(this.btnOpen_Click);
       this.mnuDel.Items.AddRange(new ToolStripItem[1]
       {
-        (ToolStripItem) this.mnuHisDel
+        this.mnuHisDel
       });
       this.mnuDel.Name = "mnuDel";
       this.mnuDel.Size = new Size(95, 26);
@@ -77,9 +77,9 @@ namespace ObneLor
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(421, 404);
-      this.Controls.Add((Control) this.btnClose);
-      this.Controls.Add((Control) this.lstTempList);
-      this.Controls.Add((Control) this.btnOpen);
+      this.Controls.Add(this.btnClose);
+      this.Controls.Add(this.lstTempList);
+      this.Controls.Add(this.btnOpen);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
@@ -96,7 +96,7 @@ namespace ObneLor
       if (this.Temp == null)
         return;
       for (int index = 0; index < this.Temp.Count; ++index)
-        this.lstTempList.Items.Add((object) this.Temp[index].List);
+        this.lstTempList.Items.Add(this.Temp[index].List);
     }
 
     private void btnOpen_Click(object sender, EventArgs e)

@@ -51,13 +51,13 @@ namespace ObneLor
       this.btnCancel.Text = "ｷｬﾝｾﾙ";
       this.btnCancel.UseVisualStyleBackColor = true;
       this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-      this.AcceptButton = (IButtonControl) this.btnOK;
+      this.AcceptButton = this.btnOK;
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(378, 76);
-      this.Controls.Add((Control) this.btnCancel);
-      this.Controls.Add((Control) this.btnOK);
-      this.Controls.Add((Control) this.txtTitle);
+      this.Controls.Add(this.btnCancel);
+      this.Controls.Add(this.btnOK);
+      this.Controls.Add(this.txtTitle);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
