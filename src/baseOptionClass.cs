@@ -18,7 +18,7 @@ namespace ObneLor
       optionDataClass obj;
       if (File.Exists(filePath))
       {
-        Tool.DecryptFile(filePath, "EW");
+        Tool.DecryptFile(filePath, ENC_KEY);
         obj = (optionDataClass) Tool.LoadFromBinaryFile(filePath + ".wk");
         File.Delete(filePath + ".wk");
         if (obj == null)
@@ -33,7 +33,7 @@ namespace ObneLor
     public void saveDataFile(string filepath)
     {
       Tool.SaveToBinaryFile(this.optData, filepath);
-      Tool.EncryptFile(filepath, "EW");
+      Tool.EncryptFile(filepath, ENC_KEY);
       File.Copy(filepath + ".wk", filepath, true);
       File.Delete(filepath + ".wk");
     }

@@ -435,7 +435,7 @@ namespace ObneLor
                 }
                 //メール本文
                 //・件名（Base64変換）
-                message.BodyEncoding = Encoding.GetEncoding(50220);
+                message.BodyEncoding = utf8Enc;
                 String digest = "=?{0}?B?{1}?=";
                 byte[] encodedBytes = utf8Enc.GetBytes(SendJH.Subject);
                 String base64 = string.Format(digest, utf8Enc.BodyName, Convert.ToBase64String(encodedBytes, Base64FormattingOptions.None));
@@ -475,13 +475,13 @@ namespace ObneLor
             {
                 string e1 = e.Message;
                 string e2 = "SMTP サーバーにセキュリティで保護された接続が必要であるか";
-                if (e1.Length > e2.Length && (e1.Substring(0, e2.Length) == "SMTP サーバーにセキュリティで保護された接続が必要であるか"))
+                if (e1.Length > e2.Length && (e1.Substring(0, e2.Length) == e2))
                 {
-                    MessageBox.Show("送信時に認証が必要です。\r\nアカウント設定をご確認下さい。" + "\r\n\r\n[" + e.Message + "]", "送信エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(ERROR_SEND_SMTP_AUTH_MSG + "\r\n\r\n[" + e.Message + "]", "送信エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
                 {
-                    MessageBox.Show("送信処理中にエラーが発生しました。\r\n送信先アドレスをご確認ください。" + "\r\n\r\n[" + e.Message + "]", "送信エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(ERROR_SEND_MSG + "\r\n\r\n[" + e.Message + "]", "送信エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
                 return false;

@@ -46,7 +46,7 @@ namespace ObneLor
 		{
 			//シリアライズ
 			Tool.SaveToBinaryFile(LogData, filepath);
-			Tool.EncryptFile(filepath, "EW");
+			Tool.EncryptFile(filepath, ENC_KEY);
 			File.Copy(filepath + ".wk", filepath, true);
 			File.Delete(filepath+ ".wk");
 		}
