@@ -56,7 +56,7 @@ namespace ObneLor
       this.btnClose.TabIndex = 2;
       this.btnClose.Text = "OK";
       this.btnClose.UseVisualStyleBackColor = true;
-      this.btnClose.Click += new EventHandler(this.button1_Click);
+      this.btnClose.Click += new EventHandler(this.btnClose_Click);
       this.btnClear.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
       this.btnClear.BackColor = Color.LightGray;
       this.btnClear.ImageIndex = 0;
@@ -93,11 +93,11 @@ namespace ObneLor
       this.StartPosition = FormStartPosition.CenterParent;
       this.Text = "内容";
       this.Activated += new EventHandler(this.frmMessage_Activated);
-      this.Load += new EventHandler(this.frmSub_Load);
+      this.Load += new EventHandler(this.frmMessage_Load);
       this.ResumeLayout(false);
     }
 
-    private void frmSub_Load(object sender, EventArgs e)
+    private void frmMessage_Load(object sender, EventArgs e)
     {
       this.rTxtStr.Text = this.Message;
     }
@@ -107,7 +107,7 @@ namespace ObneLor
       this.rTxtStr.Text = "";
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void btnClose_Click(object sender, EventArgs e)
     {
       this.Message = this.rTxtStr.Text;
       this.DialogResult = DialogResult.OK;

@@ -448,7 +448,7 @@ namespace ObneLor
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.lst_DragDrop);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSendCk_FormClosing);
             this.DragEnter += new System.Windows.Forms.DragEventHandler(this.lst_DragEnter);
-            this.Load += new System.EventHandler(this.frmSub_Load);
+            this.Load += new System.EventHandler(this.frmSendCk_Load);
             this.mnuDel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).EndInit();

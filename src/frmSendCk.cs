@@ -43,7 +43,7 @@ namespace ObneLor
             lblFileSize.Text = "";
         }
 
-        private void frmSub_Load(object sender, EventArgs e)
+        private void frmSendCk_Load(object sender, EventArgs e)
         {
             String tempList = "";
 
@@ -417,7 +417,7 @@ namespace ObneLor
 
 
                 //送信情報Set MailMessageクラス
-                Encoding utf8Enc = Encoding.GetEncoding(50220);
+                Encoding jisEnc = Encoding.GetEncoding(50220);
                 message.IsBodyHtml = false;
                 //// 本文形式 　HTML 　False:text
                 //送信先情報
@@ -435,10 +435,10 @@ namespace ObneLor
                 }
                 //メール本文
                 //・件名（Base64変換）
-                message.BodyEncoding = utf8Enc;
-                String digest = "=?{0}?B?{1}?=";
-                byte[] encodedBytes = utf8Enc.GetBytes(SendJH.Subject);
-                String base64 = string.Format(digest, utf8Enc.BodyName, Convert.ToBase64String(encodedBytes, Base64FormattingOptions.None));
+                message.BodyEncoding = jisEnc;
+                String encodedWordFormat = "=?{0}?B?{1}?=";
+                byte[] encodedBytes = jisEnc.GetBytes(SendJH.Subject);
+                String base64 = string.Format(encodedWordFormat, jisEnc.BodyName, Convert.ToBase64String(encodedBytes, Base64FormattingOptions.None));
                 message.Subject = base64;
 
                 //・本文
@@ -473,9 +473,9 @@ namespace ObneLor
             }
             catch (Exception e)
             {
-                string e1 = e.Message;
-                string e2 = "SMTP サーバーにセキュリティで保護された接続が必要であるか";
-                if (e1.Length > e2.Length && (e1.Substring(0, e2.Length) == e2))
+                string errorMessage = e.Message;
+                string authErrorHead = "SMTP サーバーにセキュリティで保護された接続が必要であるか";
+                if (errorMessage.Length > authErrorHead.Length && (errorMessage.Substring(0, authErrorHead.Length) == authErrorHead))
                 {
                     MessageBox.Show(ERROR_SEND_SMTP_AUTH_MSG + "\r\n\r\n[" + e.Message + "]", "送信エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }

@@ -86,12 +86,12 @@ namespace ObneLor
       this.Name = "frmTemp";
       this.StartPosition = FormStartPosition.CenterParent;
       this.Text = "添付履歴";
-      this.Load += new EventHandler(this.frmSendTo_Load);
+      this.Load += new EventHandler(this.frmTemp_Load);
       this.mnuDel.ResumeLayout(false);
       this.ResumeLayout(false);
     }
 
-    private void frmSendTo_Load(object sender, EventArgs e)
+    private void frmTemp_Load(object sender, EventArgs e)
     {
       if (this.Temp == null)
         return;
@@ -132,8 +132,8 @@ namespace ObneLor
     {
       if (this.lstTempList.SelectedItems.Count == 0)
         return;
-      int selectedItems = this.lstTempList.SelectedItems.Count;
-      for (int index = 0; index < selectedItems; ++index)
+      int selectedCount = this.lstTempList.SelectedItems.Count;
+      for (int index = 0; index < selectedCount; ++index)
         this.lstTempList.Items.RemoveAt(this.lstTempList.SelectedIndex);
     }
   }

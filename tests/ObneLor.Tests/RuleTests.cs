@@ -284,7 +284,7 @@ namespace ObneLor.Tests
           Ui.Answer<frmMessage>(m =>
           {
             Ui.Get<RichTextBox>(m, "rTxtStr").Text = "new body";
-            Ui.Click(m, "button1_Click");
+            Ui.Click(m, "btnClose_Click");
           });
           Ui.Click(f, "btnMessage_Click");
           body = Ui.Get<RichTextBox>(f, "txtMessage").Text;
