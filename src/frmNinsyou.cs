@@ -56,9 +56,8 @@ namespace ObneLor
       this.chkSmtp.Checked = this.ChkSmtp;
       if (this.User != "")
         this.txtUser.Text = this.User;
-      if (!(this.Password != ""))
-        return;
-      this.txtPassword.Text = this.Password;
+      if (this.Password != "")
+        this.txtPassword.Text = this.Password;
     }
 
     private void btnOK_Click(object sender, EventArgs e)
